@@ -183,9 +183,9 @@ namespace vTPLConverter
 
         private void LoadPropertiesTGA()
         {
-            BinaryReader Stream = new BinaryReader(new FileStream(_FullName, FileMode.Open));
-            byte[] Header = Stream.ReadBytes(Marshal.SizeOf(typeof(TGAHeader)));
-            Stream.Close();
+            BinaryReader Reader = new BinaryReader(new FileStream(_FullName, FileMode.Open));
+            byte[] Header = Reader.ReadBytes(Marshal.SizeOf(typeof(TGAHeader)));
+            Reader.Close();
 
             IntPtr ptr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(TGAHeader)));
             Marshal.Copy(Header, 0, ptr, Marshal.SizeOf(typeof(TGAHeader)));
