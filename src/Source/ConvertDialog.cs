@@ -92,7 +92,7 @@ namespace vTPLConverter
             string UsesAlpha = (Properties.HasAlpha) ? "0" : "x";
             TCSLines.Add("image 0 = 0, " + 
                 UsesAlpha + ", " +
-                Properties.TargetFormat.ToString() + ", 0, " + (Properties.GenerateMipMaps ? (Properties.EndLOD).ToString() : "0") + ", 0");
+                Properties.TargetFormat.ToString() + ", 0, " + (Properties.GenerateMipMaps ? Properties.EndLOD.ToString() : "0") + ", 0");
             TCSLines.Add("texture 0 = 0, x");
 
             string TCS = Properties.Path + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(Properties.FileName) + ".tcs";
