@@ -23,9 +23,9 @@ namespace TexConv
                 Dictionary<string, string> Script = new Dictionary<string, string>();
                 foreach (string Line in File.ReadAllLines(args[0]))
                 {
-                    int Equals = Line.IndexOf('=');
-                    if (Equals > 0)
-                        Script[Line.Substring(0, Equals).Trim()] = Line.Substring(Equals + 1).Trim();
+                    int Separator = Line.IndexOf('=');
+                    if (Separator > 0)
+                        Script[Line.Substring(0, Separator).Trim()] = Line.Substring(Separator + 1).Trim();
                 }
 
                 // image 0 = color, alpha, format, min LOD, max LOD, remap
